@@ -1,0 +1,87 @@
+using UnityEngine;
+using System.Collections;
+
+public class bombeffect : MonoBehaviour 
+{
+
+	GameObject bomb;
+	GameObject bomb2;
+	GameObject bomb3;
+	public GameObject explosion;
+	bool temp;
+	void Start () 
+	{
+		temp = false;
+		bomb = GameObject.Find("bomb");
+		bomb2 = GameObject.Find("staticbomb");
+		bomb3 = GameObject.Find("bomb3");
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+		// Each flag is cleared after use, so gravity is switched on once per drop.
+		if(JControlledCar.bombfollow)
+		{
+			bomb.rigidbody.useGravity = true;
+			JControlledCar.bombfollow = false;
+		}
+
+		if(JControlledCar.bombfollow2)
+		{
+			bomb3.rigidbody.useGravity = true;
+			JControlledCar.bombfollow2 = false;
+		}
+
+				
+	}
+
+	void OnCollisionEnter(Collision col)
+	{
+		if(!temp)
+		{
+		GameObject exObj =(GameObject)Instantiate(explosion,transform.position,Quaternion.identity);
+		// StartCoroutine runs wait up to its yield at once, setting temp, so only the first
+		// collision spawns an explosion.
+		StartCoroutine(wait(4.0f));
+				
+		if(!JControlledCar.bombfollow)
+		{
+			print("bomb effect111111");
+			bomb.rigidbody.useGravity = false;
+			iTween.FadeTo(bomb.gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.500,"easytype",("easeOutExpo")));
+			bomb.gameObject.SetActive(false);
+			print("bomb effect2222222");
+		}
+		if(!JControlledCar.bombfollow2)
+		{
+			print(" bombbbbbbbbbb");
+			bomb3.rigidbody.useGravity = false;
+			iTween.FadeTo(bomb3.gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.500,"easytype",("easeOutExpo")));
+			bomb3.gameObject.SetActive(false);
+		}
+            	
+		}
+
+	}
+
+	private IEnumerator wait(float sec)
+	  {
+	  	print("bomb effect");
+	  	temp = true;
+		yield return new WaitForSeconds(sec);
+	  }
+		
+		
+
+	void OnCollisionExit(Collision colex)
+	{
+		if(colex.gameObject.name != "colliders")
+		{
+			if(colex.gameObject.name == "road")
+			{
+			}
+		}
+	}
+}
