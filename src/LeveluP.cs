@@ -197,7 +197,7 @@ public class LeveluP : MonoBehaviour {
 				PlayGameServices.authenticate();
 			} else 
 			{
-				PlayGameServices.showLeaderboard(GSConfig.LB_1, GPGLeaderboardTimeScope.ALL_TIME);
+				PlayGameServices.showLeaderboard(GSConfig.LB_1, GPGLeaderboardTimeScope.AllTime);
 			}
 
 			print("leader Pressed");

@@ -38,7 +38,7 @@ public class MenuCasino : MonoBehaviour {
         if(cameFromLevelCompeter)
         {
             print("camefromlevelcomplete..........");
-            Application.LoadLevel("LEVEL"+LevelCompleteFinal.nextlevel);
+            Application.LoadLevel("LEVEL"+LeveluP.nextlevel);
             cameFromLevelCompeter=false;
 				
 				
@@ -611,7 +611,7 @@ public class MenuCasino : MonoBehaviour {
 			PlayerPrefs.SetString(gameEnum.Bus3unlocked ,"true");
 			PlayerPrefs.SetString(gameEnum.Bus4unlocked ,"true");
 			PlayerPrefs.SetString(gameEnum.Bus5unlocked ,"true");
-			PlayerPrefs.SetString(gameEnum.LevelsUnlocked ,"10");
+			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked ,10);
 			Buy3.gameObject.SetActive(false);
 		}
 
@@ -658,7 +658,7 @@ public class MenuCasino : MonoBehaviour {
 			PlayerPrefs.SetString(gameEnum.Bus3unlocked ,"true");
 			PlayerPrefs.SetString(gameEnum.Bus4unlocked ,"true");
 			PlayerPrefs.SetString(gameEnum.Bus5unlocked ,"true");
-			PlayerPrefs.SetString(gameEnum.LevelsUnlocked ,"10");
+			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked ,10);
 				Buy2.gameObject.SetActive(false);		Buy3.gameObject.SetActive(false);
 			}
 			
@@ -676,7 +676,7 @@ public class MenuCasino : MonoBehaviour {
 			Buy2.gameObject.SetActive(false);		
 		}
 
-		if (PlayerPrefs.GetString(gameEnum.Bus2unlocked) == "true" && PlayerPrefs.GetString(gameEnum.Bus3unlocked) == "true" && PlayerPrefs.GetString(gameEnum.Bus4unlocked) == "true" && PlayerPrefs.GetString(gameEnum.Bus5unlocked) == "true" && PlayerPrefs.GetString(gameEnum.LevelsUnlocked) == "10") {
+		if (PlayerPrefs.GetString(gameEnum.Bus2unlocked) == "true" && PlayerPrefs.GetString(gameEnum.Bus3unlocked) == "true" && PlayerPrefs.GetString(gameEnum.Bus4unlocked) == "true" && PlayerPrefs.GetString(gameEnum.Bus5unlocked) == "true" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) == 10) {
 			Buy3.gameObject.SetActive(false);
 			UnLockLevelStor.gameObject.SetActive(false);		
 		}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Which wheels the motor drives.
+/// </summary>
+public enum JWheelType { Front, Back, All }
