@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// The engine's host part: starts the game at the main menu and plays the player and the physics,
-/// one command a line from standard input. Each command is followed by one frame.
+/// one command a line from standard input ('#' starts a comment), each followed by one frame.
 /// </summary>
 public static class Program
 {
@@ -19,6 +19,8 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
+			if (line.Contains('#'))
+				line = line.Substring(0, line.IndexOf('#'));
 			string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0)
 				continue;
@@ -41,7 +43,7 @@ public static class Program
 		switch (words[0] + " " + words.Length)
 		{
 			case "click 3": Host.Click(Number(words[1]), Number(words[2])); return true;
-			case "press 3": Host.Press(Number(words[1]), Number(words[2])); return true;
+			case "press 3": Press(Number(words[1]), Number(words[2])); return true;
 			case "axis 3": Host.SetAxis(words[1], Number(words[2])); return true;
 			case "wait 2": Host.Wait(Number(words[1])); return true;
 			case "speed 2": Speed(Number(words[1])); return true;
@@ -59,6 +61,15 @@ public static class Program
 			case "load": Host.LoadScene(rest); return true;
 		}
 		return false;
+	}
+
+	/// <summary>A press; while the button is already held, a drag to that point.</summary>
+	static void Press(float x, float y)
+	{
+		if (Input.GetMouseButton(0))
+			Host.Move(x, y);
+		else
+			Host.Press(x, y);
 	}
 
 	static float Number(string word)

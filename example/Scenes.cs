@@ -42,6 +42,9 @@ public static class Scenes
 		// No code moves the level selection's Back button in: it waits at the top, clear of the
 		// other screens' buttons.
 		Place(menu.BackLS, 0.2f, 0.87f, 2);
+		// Nor the settings' and store's backgrounds: they lie behind the other screens' backgrounds.
+		Place(menu.BgSet, 0, 0, -1);
+		Place(menu.BgStor, 0, 0, -1);
 		// The lock of level N+2 rides on its level button, a little in front.
 		menu.Locks = new GUITexture[9];
 		for (int i = 0; i < 9; i++)
@@ -51,7 +54,10 @@ public static class Scenes
 		}
 	}
 
-	/// <summary>Truck selection: the truck shown stands at the screen's middle, where a click at (640, 400) hits it.</summary>
+	/// <summary>
+	/// Truck selection: the truck shown stands at the screen's middle, where a click at (640, 400)
+	/// hits it through the camera.
+	/// </summary>
 	static void Selection()
 	{
 		MainCam("Main Camera", 0, 0, -100);
@@ -170,7 +176,10 @@ public static class Scenes
 			Box("stone" + i, -4, 8, 100 + 100 * i);
 	}
 
-	/// <summary>A screen script on its own object, with a GUITexture per public GUITexture field, off screen below until the script tweens it in.</summary>
+	/// <summary>
+	/// A screen script on its own object, with a GUITexture per public GUITexture field, named
+	/// after it and off screen below until the script tweens it in.
+	/// </summary>
 	static T Panel<T>(string name) where T : MonoBehaviour, new()
 	{
 		T script = Obj(name).AddComponent<T>();
@@ -243,7 +252,7 @@ public static class Scenes
 		return o.AddComponent<Camera>();
 	}
 
-	/// <summary>A GUITexture of w x h pixels at screen fraction (x, y), with a blank texture of its name.</summary>
+	/// <summary>A GUITexture of w x h pixels at screen fraction (x, y), with a blank texture named so.</summary>
 	static GUITexture Gui(string name, float x, float y, float z, GameObject parent = null, float w = 128, float h = 128)
 	{
 		GUITexture g = Obj(name, x, y, z, parent).AddComponent<GUITexture>();

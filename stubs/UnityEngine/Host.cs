@@ -84,6 +84,9 @@ namespace UnityEngine
 			pressPending = true;
 		}
 
+		/// <summary>The mouse moves there; the button stays as it is (a drag while it is held).</summary>
+		public static void Move(float x, float y) { Input.mousePosition = new Vector3(x, y, 0); }
+
 		public static void Release()
 		{
 			Input.held = false;
