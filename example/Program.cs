@@ -64,7 +64,7 @@ public static class Program
 	}
 
 	/// <summary>A press; while the button is already held, a drag to that point.</summary>
-	static void Press(float x, float y)
+	public static void Press(float x, float y)
 	{
 		if (Input.GetMouseButton(0))
 			Host.Move(x, y);
@@ -78,7 +78,7 @@ public static class Program
 	}
 
 	/// <summary>The car (tagged Player) meets the named object: both get the message.</summary>
-	static void Meet(string name, bool collide)
+	public static void Meet(string name, bool collide)
 	{
 		GameObject car = GameObject.FindWithTag("Player"), other = GameObject.Find(name);
 		if (car == null || other == null)
@@ -99,7 +99,7 @@ public static class Program
 	}
 
 	/// <summary>The car moves forward (+z) at that speed, its wheels (radius 0.5) turning to match.</summary>
-	static void Speed(float kmh)
+	public static void Speed(float kmh)
 	{
 		GameObject car = GameObject.FindWithTag("Player");
 		float metres = kmh / 3.6f;

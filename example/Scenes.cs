@@ -170,7 +170,7 @@ public static class Scenes
 		plane.points = new[] { Obj("route1", 0, 30, 200).transform, Obj("route2", 10, 0, 220).transform };
 
 		// What the car may hit: named after their tags; stones by name.
-		foreach (string tag in new[] { "side", "roadstrip", "rigidbody", "character1", "obstacle" })
+		foreach (string tag in new[] { "side", "roadstrip", "rigidbody", "character1", "wpcharacter", "character2", "obstacle" })
 			Box(tag, -6, 0, 110).tag = tag;
 		for (int i = 1; i <= 3; i++)
 			Box("stone" + i, -4, 8, 100 + 100 * i);

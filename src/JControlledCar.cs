@@ -66,6 +66,7 @@ public class JControlledCar : JCar
 		Goods= GameObject.Find ("Goods");
 		Goods.SetActive (false);
 		temp = false;
+		passcamera = false;
 		ispaused = false;
 		istimeover = false;
 		stonefollow1 = false;
