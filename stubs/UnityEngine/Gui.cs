@@ -37,9 +37,7 @@ namespace UnityEngine
 			this.height = height;
 		}
 		public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
-		public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
 		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
-		public void Apply() { }
 	}
 
 	public class Font : Object { }

@@ -15,9 +15,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get; internal set; }
 		public static bool GetMouseButton(int button) { return button == 0 && held; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && pressFrame; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && releaseFrame; }
 		public static bool GetKeyDown(string name) { return keysDown.Contains(name); }
-		public static bool GetKey(string name) { return keysDown.Contains(name); }
 		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0; }
 	}
 
@@ -66,7 +64,6 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue) { object v; return prefs.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
 		public static void DeleteAll() { prefs.Clear(); }
-		public static void Save() { }
 
 		/// <summary>Host side, not the engine's: every entry as "key=value", by key.</summary>
 		public static List<string> Entries()

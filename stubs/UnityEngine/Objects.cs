@@ -29,7 +29,6 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -71,11 +70,6 @@ namespace UnityEngine
 			foreach (Component c in components)
 				if (c is T) return (T)c;
 			return null;
-		}
-		public T GetComponentInChildren<T>() where T : Component
-		{
-			T[] all = GetComponentsInChildren<T>();
-			return all.Length > 0 ? all[0] : null;
 		}
 		/// <summary>This object's and its active children's, recursively.</summary>
 		public T[] GetComponentsInChildren<T>() where T : Component
@@ -136,7 +130,6 @@ namespace UnityEngine
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return gameObject.GetComponentsInChildren<T>(); }
 
 		internal virtual Component CloneFor(GameObject o)
@@ -177,12 +170,10 @@ namespace UnityEngine
 			set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		/// <summary>Turns by these Euler degrees about its own axes.</summary>
 		public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
-		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
 	}
 
@@ -210,9 +201,6 @@ namespace UnityEngine
 
 		/// <summary>Calls the method after delay seconds of scaled time.</summary>
 		public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.Pending(this, methodName, Host.now + time)); }
-		public void CancelInvoke() { Host.invokes.RemoveAll(p => p.owner == this); }
-		public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(p => p.owner == this && p.method == methodName); }
-		public bool IsInvoking(string methodName) { return Host.invokes.Exists(p => p.owner == this && p.method == methodName); }
 
 		/// <summary>Runs the coroutine at once up to its first yield.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.Start(new Coroutine(this, null, routine)); }

@@ -38,7 +38,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public static class Physics
@@ -56,7 +55,6 @@ namespace UnityEngine
 				{
 					best = t;
 					hitInfo.transform = o.transform;
-					hitInfo.distance = t;
 				}
 			}
 			return hitInfo.transform != null;
