@@ -79,8 +79,7 @@ public class EndScreenTests
 	public void EndScreenButtonsLoadTheirScene(string scene, string button, string loads)
 	{
 		Open(scene);
-		Rect r = ScreenPlay.RectOf(button);
-		Host.Click(r.x + r.width / 2, r.y + r.height / 2);
+		ScreenPlay.Tap(button);
 		Assert.Equal(loads, Application.loadedLevelName);
 		if (loads.StartsWith("LEVEL"))
 			Assert.Equal(loads, NewLoading.levelName);

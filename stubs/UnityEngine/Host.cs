@@ -39,7 +39,7 @@ namespace UnityEngine
 		/// <summary>Loads it now: clears all, runs the builder, then Awake and Start.</summary>
 		public static void LoadScene(string scene)
 		{
-			if (!builders.ContainsKey(scene)) throw new ArgumentException("No scene named \"" + scene + "\" is registered");
+			Application.LoadLevel(scene);
 			Load(scene);
 		}
 
