@@ -27,7 +27,6 @@ public static class Scenes
 		Register("LFCASINO", () => Place(Panel<LevelIncomplete>("LevelIncomplete").BgL, 0, 0, 0));
 		Register("GameWinPageee", () => Backdrop(Obj("GameWin").AddComponent<GameWinFinal>(), "gamewin"));
 		Register("LevelFailPage", () => Backdrop(Obj("LevelFail").AddComponent<LevelFailFinal>(), "levelfail"));
-		Register("menupage", () => { });
 	}
 
 	static void Register(string scene, Action build)

@@ -203,7 +203,7 @@ public class GameWinFinal : MonoBehaviour {
 		// lookup fails.
 		if(GameObject.Find("Home").guiTexture.GetScreenRect().Contains(position) )
 		{	
-			Application.LoadLevel("menupage");
+			Application.LoadLevel("CasinoPages");
 		}
 		if(GameObject.Find("Replay").guiTexture.GetScreenRect().Contains(position) )
 		{

@@ -272,7 +272,7 @@ public class LevelFailFinal : MonoBehaviour {
 		// Home and Replay are checked independently; if their rects overlap, both branches can
 		// fire in one tap.
 		if(GameObject.Find("Home").guiTexture.GetScreenRect().Contains(position)){
-			Application.LoadLevel("menupage");
+			Application.LoadLevel("CasinoPages");
 		}
 		if(GameObject.Find("Replay").guiTexture.GetScreenRect().Contains(position)){
 			// The replay target is built from the level number kept by JControlledCar, e.g. 3

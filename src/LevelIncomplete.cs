@@ -111,7 +111,6 @@ public class LevelIncomplete : MonoBehaviour
 		
 		if(HomeLF.GetScreenRect().Contains(position))
 		{
-			// Home here loads "CasinoPages", while the other screen's Home loads "menupage".
 			Application.LoadLevel("CasinoPages");
 			print ("HomeLF Pressed");
 		}

@@ -40,7 +40,7 @@ public class EndScreenTests
 	[InlineData(9, 3, 9)]
 	public void LevelCompleteOnlyRaisesUnlockedLevelsAndAlwaysAdds200(int saved, int level, int expected)
 	{
-		ScreenPlay.Open("menupage", () => { PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, saved); PlayerPrefs.SetInt(gameEnum.Score, 500); });
+		ScreenPlay.Open("blank", () => { PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, saved); PlayerPrefs.SetInt(gameEnum.Score, 500); });
 		JControlledCar.currentlevel = level;
 		Host.LoadScene("LEVELUPCASINO");
 		Assert.Equal(expected, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
@@ -58,7 +58,7 @@ public class EndScreenTests
 	[InlineData(8, 5, "Truck5")]
 	public void LevelCompleteUnlocksTrucksByLevel(int level, int lastUnlocked, string selected)
 	{
-		ScreenPlay.Open("menupage");
+		ScreenPlay.Open("blank");
 		JControlledCar.currentlevel = level;
 		Host.LoadScene("LEVELUPCASINO");
 		for (int bus = 2; bus <= 5; bus++)
@@ -73,9 +73,9 @@ public class EndScreenTests
 	[InlineData("LFCASINO", "ReplayLF", "LEVEL3")]
 	[InlineData("LFCASINO", "HomeLF", "CasinoPages")]
 	[InlineData("LevelFailPage", "Replay", "LEVEL3")]
-	[InlineData("LevelFailPage", "Home", "menupage")]
+	[InlineData("LevelFailPage", "Home", "CasinoPages")]
 	[InlineData("GameWinPageee", "Replay", "LEVEL3")]
-	[InlineData("GameWinPageee", "Home", "menupage")]
+	[InlineData("GameWinPageee", "Home", "CasinoPages")]
 	public void EndScreenButtonsLoadTheirScene(string scene, string button, string loads)
 	{
 		Open(scene);
@@ -106,7 +106,7 @@ public class EndScreenTests
 	[InlineData("GameWinPageee", 3, 0, 3, 300, "200")]
 	public void FinalScreensBankAndRunTheBackdrop(string scene, int saved, int unlock, int levels, int score, string run)
 	{
-		Open("menupage", saved, 100);
+		Open("blank", saved, 100);
 		LevelFailFinal.unlocklevel = unlock;
 		Host.LoadScene(scene);
 		Host.Wait(2);

@@ -15,6 +15,7 @@ static class ScreenPlay
 	{
 		Host.Reset();
 		Scenes.RegisterAll();
+		Host.Register("blank", () => { });
 		typeof(PlayGameServices).GetField("signedIn", Hidden).SetValue(null, false);
 		foreach (FieldInfo f in typeof(GoogleIABManager).GetFields(Hidden))
 			f.SetValue(null, null);
@@ -254,7 +255,7 @@ public class MenuTests
 	[Fact]
 	public void LoadingPageLoadsTheNamedLevel()
 	{
-		Open("menupage");
+		Open("blank");
 		NewLoading.levelName = "LEVEL7";
 		Host.LoadScene("LoadingPage");
 		Host.Step();
