@@ -16,12 +16,12 @@ public class GateAtLoad : MonoBehaviour {
 
 	void OnTriggerEnter(Collider gate){
 		// GameObject.Find skips inactive objects, so the level fails when no active Goods object
-		// exists as something enters.
+		// exists as the player enters.
 		if(GameObject.Find("Goods") ==null)
 		{
 		if(gate.gameObject.tag=="Player"){
-		}
 		Invoke("NoLoad",0);
+		}
 		}
 		
 		}

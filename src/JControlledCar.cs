@@ -71,6 +71,8 @@ public class JControlledCar : JCar
 		istimeover = false;
 		stonefollow1 = false;
 		stonefollow2 = false;
+		stonefollow3 = false;
+		iscamerachange = false;
 		bombfollow = false;
 		bombfollow2 = false;
 		bombfollow3 = false;

@@ -93,15 +93,13 @@ public class LevelFailFinal : MonoBehaviour {
 	}
 	void levefailin()
 	{
-		 // The "easytype" key differs from the "easetype" key used in LevelIncomplete, so these
-		 // tweens may fall back to the default easing.
-		 iTween.FadeTo (GameObject.Find("Setbox").gameObject, iTween.Hash ("alpha",0.5, "time",0.8f,"delay",0.5,"easytype" , "easeInExpo" ));
+		 iTween.FadeTo (GameObject.Find("Setbox").gameObject, iTween.Hash ("alpha",0.5, "time",0.8f,"delay",0.5,"easetype" , "easeInExpo" ));
 		// Buttons slide in staggered by 0.1 s (0.9, 1.0, 1.1) to the x of buttonsmain.
-		iTween.MoveTo (GameObject.Find("MoreGames").gameObject, iTween.Hash ("x",buttonsmain.transform.position.x, "time",0.8f,"delay",0.9,"easytype" , "easeInExpo" ));
-		iTween.MoveTo (GameObject.Find("Home").gameObject, iTween.Hash ("x",buttonsmain.transform.position.x, "time",0.8f,"delay",1.0,"easytype" , "easeInExpo" ));
-		iTween.MoveTo (GameObject.Find("Replay").gameObject, iTween.Hash ("x",buttonsmain.transform.position.x, "time",0.8f,"delay",1.1,"easytype" , "easeInExpo" ));
-		iTween.MoveTo (cam.gameObject, iTween.Hash ("x",camposs.transform.position.x, "y",camposs.transform.position.y, "z",camposs.transform.position.z, "time",1.5f,"delay",0.01,"easytype" , "easeInOutQuint" ));
-		iTween.RotateTo(cam.gameObject,iTween.Hash("x", camrotate.x,"y", camrotate.y,"z", camrotate.z,"time", 1.5f,"delay", 0.01,"easytype", "easeInOutQuint"));
+		iTween.MoveTo (GameObject.Find("MoreGames").gameObject, iTween.Hash ("x",buttonsmain.transform.position.x, "time",0.8f,"delay",0.9,"easetype" , "easeInExpo" ));
+		iTween.MoveTo (GameObject.Find("Home").gameObject, iTween.Hash ("x",buttonsmain.transform.position.x, "time",0.8f,"delay",1.0,"easetype" , "easeInExpo" ));
+		iTween.MoveTo (GameObject.Find("Replay").gameObject, iTween.Hash ("x",buttonsmain.transform.position.x, "time",0.8f,"delay",1.1,"easetype" , "easeInExpo" ));
+		iTween.MoveTo (cam.gameObject, iTween.Hash ("x",camposs.transform.position.x, "y",camposs.transform.position.y, "z",camposs.transform.position.z, "time",1.5f,"delay",0.01,"easetype" , "easeInOutQuint" ));
+		iTween.RotateTo(cam.gameObject,iTween.Hash("x", camrotate.x,"y", camrotate.y,"z", camrotate.z,"time", 1.5f,"delay", 0.01,"easetype", "easeInOutQuint"));
 	}
 	IEnumerator foradd()
 	{
@@ -114,17 +112,15 @@ public class LevelFailFinal : MonoBehaviour {
 	/// </summary>
 	IEnumerator carbodyanim(){
 		yield return new WaitForSeconds(0.11f);
-		// The "dealy" key is misspelled relative to iTween's "delay", so the 0.01 delay may not
-		// apply; timing comes from the WaitForSeconds above.
-		iTween.MoveTo(carbody.gameObject, iTween.Hash("y", carbodyupposs.transform.position.y, "time", 0.1f, "dealy", 0.01));
-		iTween.MoveTo(truckbody.gameObject,iTween.Hash("y",truckbodyupposs.transform.position.y,"time",0.1f,"dealy",0.01));
+		iTween.MoveTo(carbody.gameObject, iTween.Hash("y", carbodyupposs.transform.position.y, "time", 0.1f, "delay", 0.01));
+		iTween.MoveTo(truckbody.gameObject,iTween.Hash("y",truckbodyupposs.transform.position.y,"time",0.1f,"delay",0.01));
 		StopCoroutine("carbodyanim");
 		StartCoroutine("carbodymain");
 	}
 	IEnumerator carbodymain(){
 		yield return new WaitForSeconds(0.11f);
-		iTween.MoveTo(carbody.gameObject, iTween.Hash("y", carbodymainposs.transform.position.y, "time", 0.1f, "dealy", 0.01));
-		iTween.MoveTo(truckbody.gameObject,iTween.Hash("y",truckbodymainposs.transform.position.y,"time",0.1f,"dealy",0.01));
+		iTween.MoveTo(carbody.gameObject, iTween.Hash("y", carbodymainposs.transform.position.y, "time", 0.1f, "delay", 0.01));
+		iTween.MoveTo(truckbody.gameObject,iTween.Hash("y",truckbodymainposs.transform.position.y,"time",0.1f,"delay",0.01));
 		StartCoroutine("carbodyanim");
 		StopCoroutine("carbodymain");
 	}

@@ -14,7 +14,7 @@ public class Light : MonoBehaviour {
 	{
 		// The projector must be active when Start runs, since Find skips inactive objects.
 		TruckTorche = GameObject.Find("Blob Light Projector");
-		TruckTorche.SetActive(false);
+		TruckTorche.SetActive(lite1);
 	}
 	
 	void OnMouseDown()

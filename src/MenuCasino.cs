@@ -285,8 +285,8 @@ public class MenuCasino : MonoBehaviour {
 			iTween.MoveTo(TitleStor.gameObject, iTween.Hash("x", 0.39f , "y", 0.9f , "z", 3f , "islocal" , true , "time" , 0.4f , "delay" , 0.2f , "easetype" ,iTween.EaseType.easeOutSine ));
 			iTween.MoveTo(HomeStor.gameObject, iTween.Hash("x",0.83f , "y", 0.01f , "z", 3f , "islocal" , true , "time" , 1f , "delay" , 0.2f , "easetype" ,iTween.EaseType.easeOutElastic ));
 			iTween.MoveTo(MoreStor.gameObject, iTween.Hash("x",0.055f , "y", -0.34f , "z", 3f , "islocal" , true , "time" , 1f , "delay" , 0.3f , "easetype" ,iTween.EaseType.easeOutElastic ));
-			iTween.MoveTo(NoAdsStor.gameObject, iTween.Hash("x",0.34f , "y", 0.25f , "z", 2f , "islocal" , true , "time" , 1.5f , "delay" , 0.35f , "easetype" ,iTween.EaseType.easeOutElastic ));
-			iTween.MoveTo(UnLockTruckStor.gameObject, iTween.Hash("x",0.04f , "y", 0.36f , "z", 2f , "islocal" , true , "time" , 1.5f , "delay" , 0.36f , "easetype" ,iTween.EaseType.easeOutElastic ));
+			iTween.MoveTo(UnLockTruckStor.gameObject, iTween.Hash("x",0.34f , "y", 0.25f , "z", 2f , "islocal" , true , "time" , 1.5f , "delay" , 0.35f , "easetype" ,iTween.EaseType.easeOutElastic ));
+			iTween.MoveTo(NoAdsStor.gameObject, iTween.Hash("x",0.04f , "y", 0.36f , "z", 2f , "islocal" , true , "time" , 1.5f , "delay" , 0.36f , "easetype" ,iTween.EaseType.easeOutElastic ));
 			iTween.MoveTo(UnLockLevelStor.gameObject, iTween.Hash("x",0.65f , "y", 0.35f , "z", 2f , "islocal" , true , "time" , 1.5f , "delay" , 0.37f , "easetype" ,iTween.EaseType.easeOutElastic ));
 			iTween.MoveTo(Buy1.gameObject, iTween.Hash("x",0.115f , "y", 0.32f , "z", 2f , "islocal" , true , "time" , 1.5f , "delay" , 0.35f , "easetype" ,iTween.EaseType.easeOutElastic ));
 			iTween.MoveTo(Buy2.gameObject, iTween.Hash("x",0.42f , "y", 0.21f , "z", 2f , "islocal" , true , "time" , 1.5f , "delay" , 0.36f , "easetype" ,iTween.EaseType.easeOutElastic ));

@@ -21,8 +21,6 @@ public class LevelTests : IDisposable
 		Host.Reset();
 		Scenes.RegisterAll();
 		global::Light.lite1 = false;
-		// Statics that no Awake resets.
-		JControlledCar.stonefollow3 = JControlledCar.iscamerachange = false;
 		Host.LoadScene("LEVEL" + level);
 		if (skip)
 			Host.Click(640, 400);
@@ -290,6 +288,15 @@ public class LevelTests : IDisposable
 		Assert.Equal("LFCASINO", Application.loadedLevelName);
 	}
 
+	[Fact]
+	public void TrafficAtTheGateFailsNothing()
+	{
+		Level();
+		Obj("GateAtLoad").SendMessage("OnTriggerEnter", Obj("traffic1").GetComponent<Collider>());
+		Host.Step();
+		Assert.Equal("LEVEL2", Application.loadedLevelName);
+	}
+
 	// Job 18
 	[Fact]
 	public void PassengerPickupLoadsGoodsAndOpensTheGates()
@@ -385,6 +392,8 @@ public class LevelTests : IDisposable
 		Program.Meet(trigger, false);
 		Assert.True((bool)field.GetValue(null));
 		Assert.False(Active(trigger));
+		Host.LoadScene("LEVEL3");
+		Assert.False((bool)field.GetValue(null));
 	}
 
 	// Job 20

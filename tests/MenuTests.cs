@@ -98,8 +98,9 @@ public class MenuTests
 		Assert.False(Shown("PlayMenu"));
 		Tap(back);
 		Assert.False(Shown(part));
+		Rect ads = ScreenPlay.RectOf("NoAdsStor"), buy = ScreenPlay.RectOf("Buy1");
 		if (back == "StoreSet")
-			Assert.True(Shown("Buy1"));
+			Assert.True(Shown("Buy1") && ads.x < buy.x && buy.x + buy.width < ads.x + ads.width);
 		else
 			Assert.True(Shown("PlayMenu") && Shown("StoreMenu"));
 	}
