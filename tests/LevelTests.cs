@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11 to 23: a LEVELn scene built by the example, played through its input and contacts.</summary>
+/// <summary>A LEVELn scene built by the example, played through its input and contacts.</summary>
 public class LevelTests : IDisposable
 {
 	const string CameraButton = "Button 106,16,128,80 camera";
@@ -57,7 +57,6 @@ public class LevelTests : IDisposable
 		Host.Step();
 	}
 
-	// Job 11
 	[Fact]
 	public void LevelOneShowsHelpAndATapSkipsTheIntro()
 	{
@@ -96,7 +95,6 @@ public class LevelTests : IDisposable
 		Assert.Equal(level, JControlledCar.currentlevel);
 	}
 
-	// Job 12
 	[Fact]
 	public void PedalDrivesAndReverseShowsTheRearCamera()
 	{
@@ -162,7 +160,6 @@ public class LevelTests : IDisposable
 		Assert.Equal(expected, car.CurrentGear);
 	}
 
-	// Job 13
 	[Fact]
 	public void KeysToggleAutomaticAndShift()
 	{
@@ -200,7 +197,7 @@ public class LevelTests : IDisposable
 		Assert.Equal(back, car.wheels[3].col.motorTorque > 0);
 	}
 
-	// Job 14: manual, gear 2, all-wheel drive, 36 km/h.
+	// Manual, gear 2, all-wheel drive, 36 km/h.
 	[Fact]
 	public void DialsShowGearDriveModeRpmAndSpeed()
 	{
@@ -234,7 +231,7 @@ public class LevelTests : IDisposable
 		Rot(dials[2], -third * 36, 0);
 	}
 
-	// Job 15: the chase view (3) first; the button's rect is top left.
+	// The chase view (3) first; the button's rect is top left.
 	[Fact]
 	public void CameraButtonCyclesTheViewsAndTheCameraFollows()
 	{
@@ -249,7 +246,6 @@ public class LevelTests : IDisposable
 		}
 	}
 
-	// Job 16
 	[Theory]
 	[InlineData("side")]
 	[InlineData("roadstrip")]
@@ -269,7 +265,7 @@ public class LevelTests : IDisposable
 		Assert.Equal("LFCASINO", Application.loadedLevelName);
 	}
 
-	// Job 17: collisions, and the gate trigger with no goods loaded.
+	// Collisions, and the gate trigger with no goods loaded.
 	[Theory]
 	[InlineData("character1", true)]
 	[InlineData("wpcharacter", true)]
@@ -297,7 +293,6 @@ public class LevelTests : IDisposable
 		Assert.Equal("LEVEL2", Application.loadedLevelName);
 	}
 
-	// Job 18
 	[Fact]
 	public void PassengerPickupLoadsGoodsAndOpensTheGates()
 	{
@@ -344,7 +339,6 @@ public class LevelTests : IDisposable
 		Assert.True((Camera.main.transform.position - new Vector3(0, 10, -20)).magnitude < 0.01f);
 	}
 
-	// Job 19
 	[Fact]
 	public void TriggersStartTrafficObstacleBoardAndBombs()
 	{
@@ -396,7 +390,6 @@ public class LevelTests : IDisposable
 		Assert.False((bool)field.GetValue(null));
 	}
 
-	// Job 20
 	[Theory]
 	[InlineData(2, "LEVELUPCASINO", "00:04")]
 	[InlineData(10, "GameWinPageee", "")]
@@ -412,7 +405,6 @@ public class LevelTests : IDisposable
 		Assert.Equal(time, PlayerPrefs.GetString("Time"));
 	}
 
-	// Job 21
 	[Fact]
 	public void PauseShowsThePauseScreenStopsTimeAndMutes()
 	{
@@ -424,7 +416,6 @@ public class LevelTests : IDisposable
 		Assert.DoesNotContain(CameraButton, Host.Drawn);
 	}
 
-	// Job 22
 	[Fact]
 	public void RPutsTheCarBackOnItsWheels()
 	{
@@ -439,7 +430,6 @@ public class LevelTests : IDisposable
 		Assert.True(car.rigidbody.velocity == Vector3.zero);
 	}
 
-	// Job 23
 	[Fact]
 	public void TorchButtonSwitchesTheProjectorAndIcon()
 	{
