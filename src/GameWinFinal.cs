@@ -188,8 +188,7 @@ public class GameWinFinal : MonoBehaviour {
 	}
 	void OnGUI(){
 		// Font size follows screen width, so at 1400 pixels wide it is 40.
-		int fontsize = Screen.width / 35;
-		textStyle.fontSize = int.Parse(fontsize.ToString());
+		textStyle.fontSize = Screen.width / 35;
 		textStyle.normal.textColor = Color.white;
 		textStyle.font = scoreFont;
 		GUI.Label(new Rect(Screen.width/2.191f,Screen.height/2.25f,200,100), ""+levelscore.ToString(), textStyle);

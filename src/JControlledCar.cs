@@ -243,7 +243,6 @@ public class JControlledCar : JCar
 			// Reversemove was reset to 0 above, so braking only raises drag to slow the car.
 			if(Reversemove>=0)
 			{
-				float tempR=Reversemove;
 				Reversemove =0;
 			}
 			rigidbody.drag = 2.0f;

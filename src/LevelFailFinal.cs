@@ -251,11 +251,8 @@ public class LevelFailFinal : MonoBehaviour {
 	}
 	void OnGUI()
 	{
-		// Font size scales to 1/35 of screen width, e.g. 1280 px gives 36. Integer division
-		// happens before the float assignment, so the result is always whole and int.Parse
-		// succeeds.
-		float my= Screen.width/35;
-		textStyle.fontSize = int.Parse(my.ToString());;
+		// Font size scales to 1/35 of screen width, e.g. 1280 px gives 36.
+		textStyle.fontSize = Screen.width/35;
       		textStyle.normal.textColor = Color.white;
 
 		textStyle.font = scoreFont;

@@ -118,7 +118,7 @@ public class LeveluP : MonoBehaviour {
 
 	void Pushing_Score()
 	{
-		PlayGameServices.submitScore(GSConfig.LB_1, (long)PlayerPrefs.GetInt(gameEnum.Score));
+		PlayGameServices.submitScore(GSConfig.LB_1, PlayerPrefs.GetInt(gameEnum.Score));
 		print ("Score Pushed");
 	}
 
@@ -126,7 +126,7 @@ public class LeveluP : MonoBehaviour {
 	{
 		// Scales a size drawn for the 1280x800 design page to the current screen. On 1920x1080, an
 		// 89x89 button becomes 133.5 wide by about 120.2 high.
-		GUITextureName.pixelInset=new Rect(0f,0f,(float)Screen.width*(GUITextureWidth/GUIPageWidth),(float)Screen.height*(GUITextureHeight/GUIPageHeight));
+		GUITextureName.pixelInset=new Rect(0f,0f,Screen.width*(GUITextureWidth/GUIPageWidth),Screen.height*(GUITextureHeight/GUIPageHeight));
 	}
 
 	void Update()
@@ -221,10 +221,8 @@ public class LeveluP : MonoBehaviour {
 
 	void OnGUI ()
 	{
-		// Screen.width/35 is integer division, so textSize is a whole number and its text parses
-		// as an int. On a 1280-wide screen the font size is 36.
-		float textSize= (Screen.width/35);
-		textStyle.fontSize = int.Parse(textSize.ToString());
+		// Screen.width/35 is integer division, so on a 1280-wide screen the font size is 36.
+		textStyle.fontSize = Screen.width/35;
 		textStyle.normal.textColor = Color.white;
 		textStyle.font = scoreFont;
 

@@ -41,7 +41,7 @@ public class bombeffect : MonoBehaviour
 	{
 		if(!temp)
 		{
-		GameObject exObj =(GameObject)Instantiate(explosion,transform.position,Quaternion.identity);
+		Instantiate(explosion,transform.position,Quaternion.identity);
 		// StartCoroutine runs wait up to its yield at once, setting temp, so only the first
 		// collision spawns an explosion.
 		StartCoroutine(wait(4.0f));
@@ -50,7 +50,7 @@ public class bombeffect : MonoBehaviour
 		{
 			print("bomb effect111111");
 			bomb.rigidbody.useGravity = false;
-			iTween.FadeTo(bomb.gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.500,"easytype",("easeOutExpo")));
+			iTween.FadeTo(bomb.gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.500,"easetype","easeOutExpo"));
 			bomb.gameObject.SetActive(false);
 			print("bomb effect2222222");
 		}
@@ -58,7 +58,7 @@ public class bombeffect : MonoBehaviour
 		{
 			print(" bombbbbbbbbbb");
 			bomb3.rigidbody.useGravity = false;
-			iTween.FadeTo(bomb3.gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.500,"easytype",("easeOutExpo")));
+			iTween.FadeTo(bomb3.gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.500,"easetype","easeOutExpo"));
 			bomb3.gameObject.SetActive(false);
 		}
             	
