@@ -24,7 +24,7 @@ public class GameWinFinal : MonoBehaviour {
 	public GameObject truckbodymainposs;
 	public GameObject truckbodyupposs;
 	private GameObject helitopfan,helibakfan;
-	float xval,xdashval,ydashval,zval;
+	float aspect,scaledwidth,widthdivisor,heightdivisor;
 	public GameObject buttonsmain,buttonsright,camposs;
 	public Camera cam;
 	private RaycastHit hit = new RaycastHit();
@@ -223,45 +223,45 @@ public class GameWinFinal : MonoBehaviour {
 			// own pixel size against a 1280 by 480 design.
 			if(gt.gameObject.tag!="bg")
 			{
-				// The helpers write into shared fields xval, xdashval, ydashval and zval, so each
-				// texture must be computed and applied before the next call.
+				// The helpers write into shared fields aspect, scaledwidth, widthdivisor and
+				// heightdivisor, so each texture must be computed and applied before the next call.
 				buttoncalculations(gt.pixelInset.width,gt.pixelInset.height,1280,480);
-				// Width becomes Screen.width/ydashval and height Screen.width/zval, centred on the
-				// object; a 128 by 64 button gives ydashval 10 and zval 20, so 1/10 and 1/20 of
-				// screen width.
-				gt.pixelInset = new Rect(-(Screen.width/ydashval)/2,-(Screen.width/zval)/2, Screen.width/ydashval, Screen.width/zval);	
+				// Width becomes Screen.width/widthdivisor and height Screen.width/heightdivisor,
+				// centred on the object; a 128 by 64 button gives widthdivisor 10 and heightdivisor
+				// 20, so 1/10 and 1/20 of screen width.
+				gt.pixelInset = new Rect(-(Screen.width/widthdivisor)/2,-(Screen.width/heightdivisor)/2, Screen.width/widthdivisor, Screen.width/heightdivisor);	
 			}else
 				gt.pixelInset=new Rect(-Screen.width/2,-Screen.height/2,Screen.width,Screen.height);
 		}
 	}
 	
-	void xfun(float buttonwidth,float buttonheight)
+	void aspectfun(float buttonwidth,float buttonheight)
 	{
-		xval= buttonwidth/buttonheight;
+		aspect= buttonwidth/buttonheight;
 	}
 	
-	void xdashfun(float buttonwidth,float pageres,float minscreen ){
-		xdashval = buttonwidth*minscreen/pageres;
+	void scaledwidthfun(float buttonwidth,float pageres,float minscreen ){
+		scaledwidth = buttonwidth*minscreen/pageres;
 		
 	}
 	
-	void ydashfun(float minscreen,float xdashval){
-		ydashval = minscreen/xdashval;
+	void widthdivisorfun(float minscreen,float scaledwidth){
+		widthdivisor = minscreen/scaledwidth;
 		
 	}
 	
-	void zfun(){
-	zval=xval*ydashval;
+	void heightdivisorfun(){
+	heightdivisor=aspect*widthdivisor;
 	}
 	/// <summary>
-	/// Order matters: ydashfun needs xdashval and zfun needs xval and ydashval. A zero button
-	/// height or width makes the results divide by zero.
+	/// Order matters: widthdivisorfun needs scaledwidth and heightdivisorfun needs aspect and
+	/// widthdivisor. A zero button height or width makes the results divide by zero.
 	/// </summary>
 	void buttoncalculations(float buttonwidth,float buttonheight,float pageres,float minscreen )
 	{
-		xfun(buttonwidth,buttonheight);
-		xdashfun(buttonwidth,pageres,minscreen );
-		ydashfun(minscreen,xdashval);
-		zfun();
+		aspectfun(buttonwidth,buttonheight);
+		scaledwidthfun(buttonwidth,pageres,minscreen );
+		widthdivisorfun(minscreen,scaledwidth);
+		heightdivisorfun();
 	}
 }

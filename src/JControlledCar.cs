@@ -387,84 +387,84 @@ public class JControlledCar : JCar
 	/// Each trigger sets its static flag for the script that watches it, then turns itself off so
 	/// it fires only once.
 	/// </summary>
-	void OnTriggerEnter(Collider cold)
+	void OnTriggerEnter(Collider other)
 		{					
-			if(cold.gameObject.name == "front")
+			if(other.gameObject.name == "front")
 			{
 				fronthit = true;
 			}
-			if(cold.gameObject.name == "back")
+			if(other.gameObject.name == "back")
 			{
 				backhit = true;
 			}
-			if(cold.gameObject.name=="bus1trig"){
+			if(other.gameObject.name=="bus1trig"){
 			moveCarNow.startnow1 = true;
 			bus1obj.gameObject.SetActive(false);				
 			}	
-			if(cold.gameObject.name=="bus2trig"){
+			if(other.gameObject.name=="bus2trig"){
 			moveCarNow.startnow2 = true;				
 			bus2obj.gameObject.SetActive(false);				
 			}	
-			if(cold.gameObject.name=="bus3trig"){
+			if(other.gameObject.name=="bus3trig"){
 			moveCarNow.startnow3 = true;
 			bus3obj.gameObject.SetActive(false);				
 			}	
-			if(cold.gameObject.name=="bus4trig"){
+			if(other.gameObject.name=="bus4trig"){
 			moveCarNow.startnow4 = true;				
 			bus4obj.gameObject.SetActive(false);				
 			}
 			// bus5trig and bus6trig turn off the bus3 and bus4 triggers, because no objects are
 			// looked up for 5 and 6.
-			if(cold.gameObject.name=="bus5trig"){
+			if(other.gameObject.name=="bus5trig"){
 			moveCarNow.startnow5 = true;
 			bus3obj.gameObject.SetActive(false);				
 			}	
-			if(cold.gameObject.name=="bus6trig"){
+			if(other.gameObject.name=="bus6trig"){
 			moveCarNow.startnow6 = true;				
 			bus4obj.gameObject.SetActive(false);				
 			}
-			if(cold.gameObject.name=="camchange")
+			if(other.gameObject.name=="camchange")
 			{
 			iscamerachange = true;				
 			camerachange.gameObject.SetActive(false);	
 			}
-			if(cold.gameObject.name=="camchange1")
+			if(other.gameObject.name=="camchange1")
 			{
 				temp = true;
 				iscamerachange = false;
 				camerachange1.gameObject.SetActive(false);	
 			}
-			if(cold.gameObject.name=="stonetrigger1")
+			if(other.gameObject.name=="stonetrigger1")
 			{
 				stonefollow1=true;
 				stonetrigger1.gameObject.SetActive(false);
 			}
-			if(cold.gameObject.name=="stonetrigger2")
+			if(other.gameObject.name=="stonetrigger2")
 			{
 				stonefollow2=true;
 				stonetrigger2.gameObject.SetActive(false);
 			}
-			if(cold.gameObject.name=="stonetrigger3")
+			if(other.gameObject.name=="stonetrigger3")
 			{
 				stonefollow3=true;
 				stonetrigger3.gameObject.SetActive(false);
 			}
-			if(cold.gameObject.name=="bombtrigger")
+			if(other.gameObject.name=="bombtrigger")
 			{
 				bombfollow=true;
 				bombtrigger.gameObject.SetActive(false);					
 			}
-			if(cold.gameObject.name=="bombtrigger2")
+			if(other.gameObject.name=="bombtrigger2")
 			{
 				bombfollow2=true;
 				bombtrigger2.gameObject.SetActive(false);					
 			}
-			if(cold.gameObject.name=="bombtrigger3")
+			if(other.gameObject.name=="bombtrigger3")
 			{
 				bombfollow3=true;
 				bombtrigger3.gameObject.SetActive(false);					
 			}
-			if(cold.gameObject.name=="bombtrigger4")
+			if(other.gameObject.name=="bombtrigger4")
 			{
 				bombfollow4=true;
 				bombtrigger4.gameObject.SetActive(false);					
@@ -639,13 +639,13 @@ public class JControlledCar : JCar
 	}
 	void OnGUI()  //Game GUI Buttons...
 	{
-		GUIStyle null3 = new GUIStyle();
-		null3.padding= new RectOffset(0, 0, 0, 0);
+		GUIStyle noPadding = new GUIStyle();
+		noPadding.padding= new RectOffset(0, 0, 0, 0);
 		if (newsmoothfollow.showbtns)
 		{
 			if(!levelcomplete)
 			{	
-				if(GUI.Button(new Rect(Screen.width/12 , Screen.height/50 , Screen.width /10, Screen.height /10),camsymbol, null3))
+				if(GUI.Button(new Rect(Screen.width/12 , Screen.height/50 , Screen.width /10, Screen.height /10),camsymbol, noPadding))
 				{
 					// The camera button cycles through views 2, 3 and 4, then back to 2.
 					if(camview<4)

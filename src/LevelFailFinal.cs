@@ -32,7 +32,7 @@ public class LevelFailFinal : MonoBehaviour {
 	GameObject helitopfan;
 	GameObject helibakfan;
 	
-	float xval,xdashval,ydashval,zval;
+	float aspect,scaledwidth,widthdivisor,heightdivisor;
 	public GameObject buttonsmain;
 	public GameObject buttonsright;
 	
@@ -283,35 +283,35 @@ public class LevelFailFinal : MonoBehaviour {
 					buttoncalculations( guiTexture.pixelInset.width, guiTexture.pixelInset.height,1280,480);
 					// The inset is centred on the object's position, so width and height are
 					// halved on each side.
-					guiTexture.pixelInset = new Rect(-(Screen.width/ydashval)/2,
-					                                 -(Screen.width/zval)/2,Screen.width/ydashval,Screen.width/zval);
+					guiTexture.pixelInset = new Rect(-(Screen.width/widthdivisor)/2,
+					                                 -(Screen.width/heightdivisor)/2,Screen.width/widthdivisor,Screen.width/heightdivisor);
 			}else{
 				// Textures tagged "bg" are stretched to fill the whole screen, centred.
 				guiTexture.pixelInset = new Rect(-Screen.width/2, -Screen.height/2, Screen.width, Screen.height);
 			}
 		}
 	}
-	void xfun(float buttonwidth, float buttonheight){
-		xval = buttonwidth / buttonheight;
+	void aspectfun(float buttonwidth, float buttonheight){
+		aspect = buttonwidth / buttonheight;
 	}
-	void xdashfun(float buttonwidth, float pageres, float minscreen){
-		xdashval = buttonwidth * minscreen / pageres;
+	void scaledwidthfun(float buttonwidth, float pageres, float minscreen){
+		scaledwidth = buttonwidth * minscreen / pageres;
 	}
-	void ydashfun(float minscreen, float xdashval){
-		ydashval = minscreen / xdashval;
+	void widthdivisorfun(float minscreen, float scaledwidth){
+		widthdivisor = minscreen / scaledwidth;
 	}
-	void zfun(){
-		zval = xval * ydashval;
+	void heightdivisorfun(){
+		heightdivisor = aspect * widthdivisor;
 	}
 	/// <summary>
-	/// Order matters: xdashval must be set before ydashfun and ydashval before zfun. Example: a
-	/// 200x100 button gives xval 2, xdashval 75, ydashval 6.4 and zval 12.8, so a 1280-wide screen
-	/// gives 200x100 again.
+	/// Order matters: scaledwidth must be set before widthdivisorfun and widthdivisor before
+	/// heightdivisorfun. Example: a 200x100 button gives aspect 2, scaledwidth 75, widthdivisor 6.4
+	/// and heightdivisor 12.8, so a 1280-wide screen gives 200x100 again.
 	/// </summary>
 	void buttoncalculations(float buttonwidth, float buttonheight, float pageres, float minscreen){
-		xfun (buttonwidth, buttonheight);
-		xdashfun (buttonwidth, pageres, minscreen);
-		ydashfun (minscreen, xdashval);
-		zfun ();
+		aspectfun (buttonwidth, buttonheight);
+		scaledwidthfun (buttonwidth, pageres, minscreen);
+		widthdivisorfun (minscreen, scaledwidth);
+		heightdivisorfun ();
 	}
 }

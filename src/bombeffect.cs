@@ -8,10 +8,10 @@ public class bombeffect : MonoBehaviour
 	GameObject bomb2;
 	GameObject bomb3;
 	public GameObject explosion;
-	bool temp;
+	bool exploded;
 	void Start () 
 	{
-		temp = false;
+		exploded = false;
 		bomb = GameObject.Find("bomb");
 		bomb2 = GameObject.Find("staticbomb");
 		bomb3 = GameObject.Find("bomb3");
@@ -39,10 +39,10 @@ public class bombeffect : MonoBehaviour
 
 	void OnCollisionEnter(Collision col)
 	{
-		if(!temp)
+		if(!exploded)
 		{
 		Instantiate(explosion,transform.position,Quaternion.identity);
-		// StartCoroutine runs wait up to its yield at once, setting temp, so only the first
+		// StartCoroutine runs wait up to its yield at once, setting exploded, so only the first
 		// collision spawns an explosion.
 		StartCoroutine(wait(4.0f));
 				
@@ -69,7 +69,7 @@ public class bombeffect : MonoBehaviour
 	private IEnumerator wait(float sec)
 	  {
 	  	print("bomb effect");
-	  	temp = true;
+	  	exploded = true;
 		yield return new WaitForSeconds(sec);
 	  }
 		

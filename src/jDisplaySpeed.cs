@@ -13,20 +13,20 @@ public class JDisplaySpeed : MonoBehaviour {
 		
 		// A negative distance wraps into 8 digits. The last two digits become a fraction that
 		// turns the lowest wheel smoothly.
-		int temp= (int)car.TotalDistance;
-		if(temp<0)
-			temp=100000000+temp;
-		int fract=temp%100;
-		temp/=100;		
+		int distance= (int)car.TotalDistance;
+		if(distance<0)
+			distance=100000000+distance;
+		int fract=distance%100;
+		distance/=100;		
 		for(int i=0;i<dials.Length;i++)
 		{
-			int temp2=temp % 10;
-			float reading=(temp2+fract*0.01f)*36;
+			int digit=distance % 10;
+			float reading=(digit+fract*0.01f)*36;
 			// A higher wheel rolls with the fraction only while every wheel below it shows 9, like
 			// an odometer, e.g. 1995 leaves the tens wheel at 9.95 steps.
-			if(temp2 < 9)
+			if(digit < 9)
 				fract=0;
-			temp/=10;
+			distance/=10;
 			
 			dials[i].localRotation=Quaternion.Euler(-reading,0,0);		
 		}
